@@ -17,7 +17,7 @@ namespace MyEyePoint {
             if( fnm == "" ) {
                 // The default file is <Documents>\MyEyePoint\現在の設定.mep. The folder is not created
                 // here.
-                fnm = MyEyePointFolder + "\\現在の設定.mep";
+                fnm = System.IO.Path.Combine(MyEyePointFolder, "現在の設定.mep");
             }
 
             try {
@@ -43,7 +43,7 @@ namespace MyEyePoint {
 
         public static void ReadOptionFile(string fnm = "") {
             if( fnm == "" ) {
-                fnm = MyEyePointFolder + "\\現在の設定.mep";
+                fnm = System.IO.Path.Combine(MyEyePointFolder, "現在の設定.mep");
             }
 
             try {
@@ -67,7 +67,7 @@ namespace MyEyePoint {
 
         public static string MyEyePointFolder {
             get {
-                return System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\MyEyePoint";
+                return System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "MyEyePoint");
             }
         }
 
