@@ -403,7 +403,7 @@ namespace MyEyePoint
         private void SetClipboadImage()
         {
             IDataObject data = Clipboard.GetDataObject();
-            if (data.GetDataPresent(DataFormats.Bitmap))
+            if (data?.GetDataPresent(DataFormats.Bitmap) == true)
             {
                 this.ClipImage.Image = (Image)data.GetData(DataFormats.Bitmap);
             }
