@@ -52,9 +52,10 @@ namespace VelleZo {
                 if (key != null) {
                     Mailer = (string)key.GetValue(string.Empty);
                     if (Mailer == null) return s;
+                    Mailer = Mailer.Trim();
+                    if (Mailer.Length == 0) return s;
                     // A quoted command yields the text inside the first pair of quotes; an
-                    // unquoted one yields everything before the first space. An empty value throws
-                    // here, because this branch does not trim or check the length.
+                    // unquoted one yields everything before the first space.
                     if (Mailer[0] == '"') {
                         int a = Mailer.IndexOf('"', 1);
                         if (a != -1) {
