@@ -87,41 +87,39 @@ namespace MyEyePoint
         }
 
         /// <summary>
-        /// 画像を置き換えます。前の画像は戻すで戻せます。
+        /// 画像を load で読んだものに置き換えます。前の画像は戻すで戻せます。
+        /// 読めないとき(画像でないファイル、画像の無いクリップボード)は何も変えません。
         /// </summary>
-        private void SetImage(Image img)
+        private void SetImage(Func<Image> load)
         {
-            m_undo.Push(m_bmp);
-            m_bmp = ToArgb(img);
+            Image img;
+            try
+            {
+                img = load();
+            }
+            catch
+            {
+                // Mono also fails here on a picture that another X program copied.
+                return;
+            }
+            if (img == null) return;
+            // Disposing releases the file.
+            using (img)
+            {
+                m_undo.Push(m_bmp);
+                m_bmp = ToArgb(img);
+            }
             Show();
         }
 
         public void SetByFile(string fileName)
         {
-            Image img;
-            try
-            {
-                img = Image.FromFile(fileName);
-            }
-            catch
-            {
-                // Not a picture: the current one stays.
-                return;
-            }
-            // Disposing releases the file.
-            using (img)
-            {
-                SetImage(img);
-            }
+            SetImage(() => Image.FromFile(fileName));
         }
 
         public void FromClipBoard()
         {
-            if (Clipboard.ContainsImage() == false) return;
-            using (Image img = Clipboard.GetImage())
-            {
-                SetImage(img);
-            }
+            SetImage(Clipboard.GetImage);
         }
 
         /// <summary>

@@ -164,7 +164,7 @@ namespace MyEyePoint.Tests
         }
 
         [Fact]
-        public void SetByFile_NotAPicture_LeavesPicture()
+        public void SetByFileOrPaste_NotAPicture_LeavesPicture()
         {
             string fnm = Path.Combine(MyEyePointTests.NewFolder(), "text.png");
             File.WriteAllText(fnm, "not a picture");
@@ -174,6 +174,8 @@ namespace MyEyePoint.Tests
                 CEditData data = new CEditData(650, 370, bmp, new PictureBox());
                 data.SetByFile(fnm);
                 data.SetByFile(fnm + ".missing");
+                Clipboard.SetText("text");
+                data.FromClipBoard();
                 data.Undo();
                 using (Bitmap saved = data.GetSaveImage(false))
                 {
