@@ -33,11 +33,11 @@ namespace MyEyePoint
             {
                 for (int y = 0; y < Img_Trimming.Height; y += 2)
                 {
-                    g.DrawLine(new Pen(Color.Black) , new Point(0, y) , new Point(BackImage.Width , y)); 
+                    g.DrawLine(Pens.Black , new Point(0, y) , new Point(BackImage.Width , y)); 
                 }
                 for (int x = 0; x < Img_Trimming.Width; x += 2)
                 {
-                    g.DrawLine(new Pen(Color.Black), new Point(x, 0), new Point(x, BackImage.Height)); 
+                    g.DrawLine(Pens.Black, new Point(x, 0), new Point(x, BackImage.Height)); 
                 }
             }
             BackImage.MakeTransparent(Color.White);
@@ -61,7 +61,7 @@ namespace MyEyePoint
             using (Graphics g = Graphics.FromImage(TrimImage))
             {
                 g.DrawImage(BackImage, 0, 0);
-                g.FillRectangle(new SolidBrush(Color.White), BigEditData.TrimmingRect);
+                g.FillRectangle(Brushes.White, BigEditData.TrimmingRect);
                 TrimImage.MakeTransparent(Color.White);
             }
             Img_Trimming.Image = TrimImage;
@@ -405,7 +405,9 @@ namespace MyEyePoint
             IDataObject data = Clipboard.GetDataObject();
             if (data?.GetDataPresent(DataFormats.Bitmap) == true)
             {
+                Image old = this.ClipImage.Image;
                 this.ClipImage.Image = (Image)data.GetData(DataFormats.Bitmap);
+                old?.Dispose();
             }
         }
 

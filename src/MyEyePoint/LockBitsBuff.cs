@@ -29,9 +29,9 @@ namespace MyEyePoint
         {
             m_bmp = bmp;
             Rectangle rect = new Rectangle(Point.Empty, bmp.Size);
-            // The buffer layout assumes 4 bytes per pixel in B, G, R, A order, so the bitmap must
-            // use a 32-bit pixel format.
-            m_bd = bmp.LockBits(rect, ImageLockMode.ReadWrite, bmp.PixelFormat);
+            // The buffer layout is 4 bytes per pixel in B, G, R, A order, so the bits are locked
+            // as 32-bit ARGB whatever the bitmap's own pixel format.
+            m_bd = bmp.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
             m_width = bmp.Width;
             m_height = bmp.Height;
             m_stride = m_bd.Stride;

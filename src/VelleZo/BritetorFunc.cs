@@ -51,6 +51,7 @@ namespace VelleZo {
                 key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Clients\\mail\\" + Mailer + "\\shell\\open\\command");
                 if (key != null) {
                     Mailer = (string)key.GetValue(string.Empty);
+                    key.Close();
                     if (Mailer == null) return s;
                     Mailer = Mailer.Trim();
                     if (Mailer.Length == 0) return s;
@@ -85,6 +86,7 @@ namespace VelleZo {
             key = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("mailto\\shell\\open\\command");
             if (key != null) {
                 string Mailer = (string)key.GetValue(string.Empty);
+                key.Close();
                 if (Mailer == null) return s;
                 Mailer = Mailer.Trim();
                 if (Mailer.Length == 0) return s;

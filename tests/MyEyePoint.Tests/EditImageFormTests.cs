@@ -238,6 +238,17 @@ namespace MyEyePoint.Tests
                     Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(100, 50).ToArgb());
                 }
             }
+            // A 24-bit bitmap, as a loaded JPEG is.
+            using (Bitmap rgb = new Bitmap(4, 2, PixelFormat.Format24bppRgb))
+            {
+                using (Graphics g = Graphics.FromImage(rgb)) g.Clear(Color.Red);
+                rgb.SetPixel(2, 0, Color.Blue);
+                rgb.SetPixel(2, 1, Color.Blue);
+                CHanyou.FloodFill4(rgb, new Point(0, 0), Color.Lime, 0xFF);
+                Assert.Equal(Color.Lime.ToArgb(), rgb.GetPixel(1, 1).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), rgb.GetPixel(2, 1).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), rgb.GetPixel(3, 1).ToArgb());
+            }
         }
 
         [Fact]
