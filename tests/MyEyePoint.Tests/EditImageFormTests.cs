@@ -205,7 +205,8 @@ namespace MyEyePoint.Tests
                 data.TrimmingRect = new Rectangle(100, 100, 0, 0);
                 using (Bitmap saved = data.GetSaveImage(true))
                 {
-                    }
+                    Assert.Equal(new Size(650, 370), saved.Size);
+                }
             }
         }
 
