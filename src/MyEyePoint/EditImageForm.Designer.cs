@@ -21,12 +21,12 @@ namespace MyEyePoint
             this.BigImage = new System.Windows.Forms.PictureBox();
             this.PN_Edit = new System.Windows.Forms.Panel();
             this.UndoButton = new System.Windows.Forms.Button();
-            this.button6 = new System.Windows.Forms.Button();
-            this.button5 = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.ZoomOutButton = new System.Windows.Forms.Button();
+            this.ZoomInButton = new System.Windows.Forms.Button();
+            this.LeftButton = new System.Windows.Forms.Button();
+            this.DownButton = new System.Windows.Forms.Button();
+            this.RightButton = new System.Windows.Forms.Button();
+            this.UpButton = new System.Windows.Forms.Button();
             this.FromFileButton = new System.Windows.Forms.Button();
             this.PasteButton = new System.Windows.Forms.Button();
             this.AutoTimer = new System.Windows.Forms.Timer(this.components);
@@ -68,12 +68,12 @@ namespace MyEyePoint
             this.PN_Edit.BackColor = System.Drawing.Color.Silver;
             this.PN_Edit.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.PN_Edit.Controls.Add(this.UndoButton);
-            this.PN_Edit.Controls.Add(this.button6);
-            this.PN_Edit.Controls.Add(this.button5);
-            this.PN_Edit.Controls.Add(this.button4);
-            this.PN_Edit.Controls.Add(this.button3);
-            this.PN_Edit.Controls.Add(this.button2);
-            this.PN_Edit.Controls.Add(this.button1);
+            this.PN_Edit.Controls.Add(this.ZoomOutButton);
+            this.PN_Edit.Controls.Add(this.ZoomInButton);
+            this.PN_Edit.Controls.Add(this.LeftButton);
+            this.PN_Edit.Controls.Add(this.DownButton);
+            this.PN_Edit.Controls.Add(this.RightButton);
+            this.PN_Edit.Controls.Add(this.UpButton);
             this.PN_Edit.Location = new System.Drawing.Point(16, 469);
             this.PN_Edit.Name = "PN_Edit";
             this.PN_Edit.Size = new System.Drawing.Size(157, 95);
@@ -89,71 +89,71 @@ namespace MyEyePoint
             this.UndoButton.UseVisualStyleBackColor = true;
             this.UndoButton.Click += new System.EventHandler(this.UndoButton_Click);
             // 
-            // button6
+            // ZoomOutButton
             // 
-            this.button6.Location = new System.Drawing.Point(95, 3);
-            this.button6.Name = "button6";
-            this.button6.Size = new System.Drawing.Size(39, 30);
-            this.button6.TabIndex = 5;
-            this.button6.Text = "縮小";
-            this.button6.UseVisualStyleBackColor = true;
-            this.button6.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button6_MouseDown);
-            this.button6.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
+            this.ZoomOutButton.Location = new System.Drawing.Point(95, 3);
+            this.ZoomOutButton.Name = "ZoomOutButton";
+            this.ZoomOutButton.Size = new System.Drawing.Size(39, 30);
+            this.ZoomOutButton.TabIndex = 5;
+            this.ZoomOutButton.Text = "縮小";
+            this.ZoomOutButton.UseVisualStyleBackColor = true;
+            this.ZoomOutButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ZoomOutButton_MouseDown);
+            this.ZoomOutButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
             // 
-            // button5
+            // ZoomInButton
             // 
-            this.button5.Location = new System.Drawing.Point(95, 31);
-            this.button5.Name = "button5";
-            this.button5.Size = new System.Drawing.Size(39, 30);
-            this.button5.TabIndex = 4;
-            this.button5.Text = "拡大";
-            this.button5.UseVisualStyleBackColor = true;
-            this.button5.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button5_MouseDown);
-            this.button5.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
+            this.ZoomInButton.Location = new System.Drawing.Point(95, 31);
+            this.ZoomInButton.Name = "ZoomInButton";
+            this.ZoomInButton.Size = new System.Drawing.Size(39, 30);
+            this.ZoomInButton.TabIndex = 4;
+            this.ZoomInButton.Text = "拡大";
+            this.ZoomInButton.UseVisualStyleBackColor = true;
+            this.ZoomInButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ZoomInButton_MouseDown);
+            this.ZoomInButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
             // 
-            // button4
+            // LeftButton
             // 
-            this.button4.Location = new System.Drawing.Point(3, 25);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(23, 30);
-            this.button4.TabIndex = 3;
-            this.button4.Text = "←";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button4_MouseDown);
-            this.button4.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
+            this.LeftButton.Location = new System.Drawing.Point(3, 25);
+            this.LeftButton.Name = "LeftButton";
+            this.LeftButton.Size = new System.Drawing.Size(23, 30);
+            this.LeftButton.TabIndex = 3;
+            this.LeftButton.Text = "←";
+            this.LeftButton.UseVisualStyleBackColor = true;
+            this.LeftButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.LeftButton_MouseDown);
+            this.LeftButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
             // 
-            // button3
+            // DownButton
             // 
-            this.button3.Location = new System.Drawing.Point(31, 45);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(23, 30);
-            this.button3.TabIndex = 2;
-            this.button3.Text = "↓";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button3_MouseDown);
-            this.button3.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
+            this.DownButton.Location = new System.Drawing.Point(31, 45);
+            this.DownButton.Name = "DownButton";
+            this.DownButton.Size = new System.Drawing.Size(23, 30);
+            this.DownButton.TabIndex = 2;
+            this.DownButton.Text = "↓";
+            this.DownButton.UseVisualStyleBackColor = true;
+            this.DownButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.DownButton_MouseDown);
+            this.DownButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
             // 
-            // button2
+            // RightButton
             // 
-            this.button2.Location = new System.Drawing.Point(57, 24);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(23, 30);
-            this.button2.TabIndex = 1;
-            this.button2.Text = "→";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button2_MouseDown);
-            this.button2.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
+            this.RightButton.Location = new System.Drawing.Point(57, 24);
+            this.RightButton.Name = "RightButton";
+            this.RightButton.Size = new System.Drawing.Size(23, 30);
+            this.RightButton.TabIndex = 1;
+            this.RightButton.Text = "→";
+            this.RightButton.UseVisualStyleBackColor = true;
+            this.RightButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RightButton_MouseDown);
+            this.RightButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
             // 
-            // button1
+            // UpButton
             // 
-            this.button1.Location = new System.Drawing.Point(31, 3);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(23, 30);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "↑";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button1_MouseDown);
-            this.button1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
+            this.UpButton.Location = new System.Drawing.Point(31, 3);
+            this.UpButton.Name = "UpButton";
+            this.UpButton.Size = new System.Drawing.Size(23, 30);
+            this.UpButton.TabIndex = 0;
+            this.UpButton.Text = "↑";
+            this.UpButton.UseVisualStyleBackColor = true;
+            this.UpButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.UpButton_MouseDown);
+            this.UpButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MoveButtonUp);
             // 
             // FromFileButton
             // 
@@ -349,12 +349,12 @@ namespace MyEyePoint
 
         private System.Windows.Forms.PictureBox BigImage;
         private System.Windows.Forms.Panel PN_Edit;
-        private System.Windows.Forms.Button button4;
-        private System.Windows.Forms.Button button3;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button6;
-        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button LeftButton;
+        private System.Windows.Forms.Button DownButton;
+        private System.Windows.Forms.Button RightButton;
+        private System.Windows.Forms.Button UpButton;
+        private System.Windows.Forms.Button ZoomOutButton;
+        private System.Windows.Forms.Button ZoomInButton;
         private System.Windows.Forms.Timer AutoTimer;
         private System.Windows.Forms.Button PasteButton;
         private System.Windows.Forms.Panel BigPanel;

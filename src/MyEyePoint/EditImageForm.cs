@@ -243,22 +243,22 @@ namespace MyEyePoint
             AutoTimer.Enabled = true;
         }
 
-        private void button3_MouseDown(object sender, MouseEventArgs e)
+        private void DownButton_MouseDown(object sender, MouseEventArgs e)
         {
             StartButtonMove(0, 1);
         }
 
-        private void button2_MouseDown(object sender, MouseEventArgs e)
+        private void RightButton_MouseDown(object sender, MouseEventArgs e)
         {
             StartButtonMove(1, 0);
         }
 
-        private void button1_MouseDown(object sender, MouseEventArgs e)
+        private void UpButton_MouseDown(object sender, MouseEventArgs e)
         {
             StartButtonMove(0, -1);
         }
 
-        private void button4_MouseDown(object sender, MouseEventArgs e)
+        private void LeftButton_MouseDown(object sender, MouseEventArgs e)
         {
             StartButtonMove(-1, 0);
         }
@@ -295,12 +295,12 @@ namespace MyEyePoint
             AutoTimer.Enabled = true;
         }
 
-        private void button5_MouseDown(object sender, MouseEventArgs e)
+        private void ZoomInButton_MouseDown(object sender, MouseEventArgs e)
         {
             StartButtonZoom(1);
         }
 
-        private void button6_MouseDown(object sender, MouseEventArgs e)
+        private void ZoomOutButton_MouseDown(object sender, MouseEventArgs e)
         {
             StartButtonZoom(-1);
         }

@@ -101,12 +101,12 @@ namespace MyEyePoint.Tests
         public void Dialog_ArrowAndDrag_MoveThePicture()
         {
             EditImageForm form = Open(SavePicture(40, 30, Color.Red));
-            Raise(form, "button2_MouseDown", Mouse(0, 0));
+            Raise(form, "RightButton_MouseDown", Mouse(0, 0));
             Raise(form, "MoveButtonUp", Mouse(0, 0));
             Raise(form, "Img_Trimming_MouseDown", Mouse(10, 10));
             Raise(form, "Img_Trimming_MouseMove", Mouse(15, 13));
             Raise(form, "Img_Trimming_MouseUp", Mouse(15, 13));
-            Raise(form, "button3_MouseDown", Mouse(0, 0));
+            Raise(form, "DownButton_MouseDown", Mouse(0, 0));
             Raise(form, "MoveButtonUp", Mouse(0, 0));
             using (Bitmap saved = Save(form))
             {
@@ -121,7 +121,7 @@ namespace MyEyePoint.Tests
         public void Dialog_Zoom_EnlargesBySmallStep()
         {
             EditImageForm form = Open(SavePicture(100, 50, Color.Red));
-            Raise(form, "button5_MouseDown", Mouse(0, 0));
+            Raise(form, "ZoomInButton_MouseDown", Mouse(0, 0));
             Raise(form, "MoveButtonUp", Mouse(0, 0));
             using (Bitmap saved = Save(form))
             {
