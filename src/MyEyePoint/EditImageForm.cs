@@ -14,7 +14,7 @@ namespace MyEyePoint
         /// </summary>
         int AutoInterval = 10;
 
-        #region foo
+        #region Trimming overlay
 
         public EditImageForm(string fnm)
         {
@@ -94,7 +94,7 @@ namespace MyEyePoint
         CEditData TargetEditData;
         ClipBoardWatcher cbw;
 
-        #region Initilalize
+        #region Initialize
         public void Init()
         {
             Bitmap BMP ;
@@ -175,7 +175,7 @@ namespace MyEyePoint
                     return;
                 }
 
-                if (!this.TrimmingMode.Equals(E_TrimingMode.SetToumei))
+                if (this.TrimmingMode != E_TrimingMode.SetToumei)
                 {
                     int w, h;
                     int x, y;
@@ -371,10 +371,8 @@ namespace MyEyePoint
         private void FromFileButton_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
-            string fn = "";
-            string id = "";
-            ofd.FileName = fn;
-            ofd.InitialDirectory = id;
+            ofd.FileName = "";
+            ofd.InitialDirectory = "";
             ofd.Filter = "Image File|*.bmp;*.jpg;*.png";
             ofd.FilterIndex = 1;
             ofd.Title = "イメージファイル";
