@@ -65,12 +65,7 @@ namespace GetDaze {
                     // The first read fixes the base, so the first result is 0 and later ones count
                     // from there. If the base happens to be 0 it is taken again on the next call.
                     if( BaseTickCount == 0 ) {
-                        if( tc > 0 ) {
-                            BaseTickCount = tc;
-                        }
-                        else {
-                            BaseTickCount = tc;
-                        }
+                        BaseTickCount = tc;
                     }
                     tc -= BaseTickCount;
 
@@ -109,10 +104,10 @@ namespace GetDaze {
             protected int MoveFarKyori = 400; // これ以上ジャンプしたら補正処理をしない
 
             /// <summary>
-            /// // 見ている場所を補正して、正確な位置に補正していきます。
+            /// 見ている場所を補正して、正確な位置に補正していきます。
             /// </summary>
             public void SetGazePoint(System.Drawing.Point pt) {
-                int SlowNaterG = 30;
+                int averageRange = 30;
 
                 if( pt.X != FreezePoint.X || pt.Y != FreezePoint.Y ) {
                     FreezeTick = GetTickCount;
@@ -122,11 +117,9 @@ namespace GetDaze {
                 }
                 GazeCount++;
 
-                int Ugoki = SlowNaterG;
+                int range = averageRange; // この範囲の座標の平均を計算します
 
-                int range = Ugoki; // この範囲の座標の平均を計算します
-
-                // With range fixed at 30 neither clamp fires; they only matter if SlowNaterG
+                // With range fixed at 30 neither clamp fires; they only matter if averageRange
                 // changes.
                 if( range < 2 ) {
                     range = 10;
@@ -139,11 +132,11 @@ namespace GetDaze {
                 // Squared distance, compared against squared thresholds so no square root is
                 // needed.
                 int kyori = (pt.X - mTobiiPoint.X) * (pt.X - mTobiiPoint.X) + (pt.Y - mTobiiPoint.Y) * (pt.Y - mTobiiPoint.Y);
-                int syaneG = 500;
-                if( pt.Y < -(syaneG) ||
-                    pt.Y > (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height + syaneG) ||
-                    pt.X < -(syaneG) ||
-                    pt.X > (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width + syaneG)
+                int screenMargin = 500;
+                if( pt.Y < -(screenMargin) ||
+                    pt.Y > (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height + screenMargin) ||
+                    pt.X < -(screenMargin) ||
+                    pt.X > (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width + screenMargin)
                 ) // おかしなデータの時
                 {
                     // Off-screen samples, more than 500 px outside the primary screen, are
@@ -166,29 +159,29 @@ namespace GetDaze {
                     }
                 }
 
-                int gokei_testX = 0;
-                int gokei_testY = 0;
+                int gokei_X = 0;
+                int gokei_Y = 0;
                 int num = range - 1;
-                int testX = 0;
+                int gokei_weight = 0;
                 // The buffer shifts left by one, and slot i gets weight range-1, not i. With range
                 // 30, the 29 older points each weigh 29 and the new point weighs 30: total weight
                 // 29*29+30=871.
                 for( int i = 0; i < range - 1; i++ ) {
                     Pt[i].X = Pt[i + 1].X;
                     Pt[i].Y = Pt[i + 1].Y;
-                    gokei_testX += Pt[i].X * num;
-                    gokei_testY += Pt[i].Y * num;
-                    testX += num;
+                    gokei_X += Pt[i].X * num;
+                    gokei_Y += Pt[i].Y * num;
+                    gokei_weight += num;
                 }
 
                 Pt[range - 1].X = pt.X;
                 Pt[range - 1].Y = pt.Y;
-                gokei_testX += pt.X * range;
-                gokei_testY += pt.Y * range;
-                testX += range;
+                gokei_X += pt.X * range;
+                gokei_Y += pt.Y * range;
+                gokei_weight += range;
                 // Integer division truncates toward zero.
-                mTobiiPoint.X = gokei_testX / testX;
-                mTobiiPoint.Y = gokei_testY / testX;
+                mTobiiPoint.X = gokei_X / gokei_weight;
+                mTobiiPoint.Y = gokei_Y / gokei_weight;
             }
         }
     }

@@ -79,12 +79,7 @@ namespace MyEyePoint {
                 int tc = (int)timeGetTime();
 
                 if( BaseTickCount == 0 ) {
-                    if( tc > 0 ) {
-                        BaseTickCount = tc;
-                    }
-                    else {
-                        BaseTickCount = tc;
-                    }
+                    BaseTickCount = tc;
                 }
                 tc -= BaseTickCount;
 

@@ -29,7 +29,7 @@ namespace MyEyePoint
                     Directory.Delete(fnm);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 fret = false;
             }
@@ -58,7 +58,7 @@ namespace MyEyePoint
                     File.Delete(f);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return false;
             }
